@@ -1,0 +1,55 @@
+using System.Runtime.Serialization;
+using System.Text;
+
+namespace Elrolor.DataHub.Entities.RiskService.Contracts
+{
+    [DataContract]
+    public class GetRiskGroupRuleRequest : IRequestModel, ISupportDump
+    {
+        /// <summary>
+        /// Идентификатор выпуска
+        /// </summary>
+        [DataMember(Order = 1)]
+        public string isin { get; set; }
+
+        /// <summary>
+        /// Дата обращения
+        /// </summary>
+        [DataMember(Order = 2)]
+        public string date { get; set; }
+
+        /// <summary>
+        /// Контур
+        /// </summary>
+        [DataMember(Order = 3)]
+        public int funding { get; set; }
+
+        /// <summary>
+        /// Допуск оферт
+        /// </summary>
+        [DataMember(Order = 4)]
+        public bool offerEnable { get; set; }
+
+        /// <summary>
+        /// Использовать даты "Замороженного риск-калькулятора"
+        /// </summary>
+        [DataMember(Order = 5)]
+        public bool? useFrozenDates { get; set; }
+
+        /// <summary>
+        /// Выпуск риск-калькулятора
+        /// </summary>
+        [DataMember(Order = 6)]
+        public string edition { get; set; }
+
+        public void Dump(StringBuilder outSb)
+        {
+            outSb.Append("isin="); isin.Dump(outSb); outSb.Append("¤");
+            outSb.Append("date="); date.Dump(outSb); outSb.Append("¤");
+            outSb.Append("funding="); funding.Dump(outSb); outSb.Append("¤");
+            outSb.Append("offerEnable="); offerEnable.Dump(outSb); outSb.Append("¤");
+            outSb.Append("useFrozenDates="); useFrozenDates.Dump(outSb); outSb.Append("¤");
+            outSb.Append("edition="); edition.Dump(outSb);
+        }
+    }
+}

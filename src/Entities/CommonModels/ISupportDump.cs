@@ -1,0 +1,9 @@
+using System.Text;
+
+namespace Elrolor.DataHub.Entities
+{
+    public interface ISupportDump
+    {
+        void Dump(StringBuilder outSb);
+    }
+}

@@ -1,0 +1,32 @@
+using System.Text;
+using System.Runtime.Serialization;
+
+namespace Elrolor.DataHub.Entities.RiskService.Contracts
+{
+    [DataContract]
+    public class GetLiquidityAdjustmentRequest : IRequestModel, ISupportDump
+    {
+        /// <summary>
+        /// Ценные бумаги из заявки
+        /// </summary>
+        [DataMember(Order = 1)]
+        public string ids { get; set; }
+
+
+        /// <summary>
+        /// Дата на которую запрашиваются рейтинги
+        /// </summary>
+        [DataMember(Order = 2)]
+        public string date { get; set; }
+
+
+        public void Dump(StringBuilder outSb)
+        {
+            outSb.Append("ids=");
+            ids.Dump(outSb);
+            outSb.Append('\x00A4');
+            outSb.Append("date=");
+            date.Dump(outSb);
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Xml.Serialization;
+using Elrolor.DataHub.Entities.Utils;
+
+namespace Elrolor.DataHub.Entities.RiskService.Contracts
+{
+    [DataContract]
+    public class GetRepoDiscount139Request : IRequestModel, ISupportDump
+    {
+
+            
+        [DataMember(Order = 1)]  
+        public String isin {get; set;}
+            
+            
+        [DataMember(Order = 2)]  
+        public String date {get; set;}
+            
+            
+        [DataMember(Order = 3)]  
+        public Nullable<Boolean> useFrozenDates {get; set;}
+        
+        public void Dump(StringBuilder outSb)
+        {
+            outSb.Append("isin=");
+            isin.Dump(outSb);
+                    outSb.Append("¤");
+                    outSb.Append("date=");
+            date.Dump(outSb);
+                    outSb.Append("¤");
+                    outSb.Append("useFrozenDates=");
+            useFrozenDates.Dump(outSb);                        
+        }
+    }
+}
