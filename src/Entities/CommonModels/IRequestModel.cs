@@ -1,0 +1,9 @@
+namespace Elrolor.DataHub.Entities
+{
+    /// <summary>
+    /// Модель запроса к сервису
+    /// </summary>
+    public interface IRequestModel
+    {
+    }
+}
