@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -68,7 +69,7 @@ namespace Elrolor.DataHub.Client
 
         private HttpRequestMessage CreateRequest(HttpMethod method, string url)
         {
-            var request = new HttpRequestMessage(method, new System.Uri(_connectionSettings.BaseAddress, url));
+            var request = new HttpRequestMessage(method, new Uri(_connectionSettings.BaseAddress, url));
             request.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(_serializer.SerializeContentType));
             return request;
         }
