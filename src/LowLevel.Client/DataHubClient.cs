@@ -94,19 +94,27 @@ namespace Elrolor.DataHub.Client
                     throw new DataHubServiceException(response.StatusCode, new StreamReader(stream).ReadToEnd());
                 }
             }
-            if (typeof (TResult) == typeof (FileResult))
+            try
             {
-                var content = new MemoryStream();
-                stream.CopyTo(content);
-                var file = new FileResult
+                if (typeof (TResult) == typeof (FileResult))
                 {
-                    FileName = response.Content.Headers.ContentDisposition?.FileName?.Trim('"'),
-                    ContentType = response.Content.Headers.ContentType?.MediaType,
-                    Content = content.ToArray()
-                };
-                return new DisposableResult<TResult>((TResult) (object) file, response);
+                    var content = new MemoryStream();
+                    stream.CopyTo(content);
+                    var file = new FileResult
+                    {
+                        FileName = response.Content.Headers.ContentDisposition?.FileName?.Trim('"'),
+                        ContentType = response.Content.Headers.ContentType?.MediaType,
+                        Content = content.ToArray()
+                    };
+                    return new DisposableResult<TResult>((TResult) (object) file, response);
+                }
+                return new DisposableResult<TResult>(_serializer.Deserialize<TResult>(stream), response);
             }
-            return new DisposableResult<TResult>(_serializer.Deserialize<TResult>(stream), response);
+            catch
+            {
+                response.Dispose();
+                throw;
+            }
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Text;
 
 using Elrolor.DataHub.Entities;
 using Elrolor.DataHub.Entities.AccountService.Contracts;
+using Elrolor.DataHub.Entities.ReutersService.Contracts;
 using Elrolor.DataHub.Entities.Utils;
 
 using Xunit;
@@ -79,13 +80,18 @@ namespace Elrolor.DataHub.Tests
         }
 
         [Fact]
-        public void RequestDumpListsItsValues()
+        public void RequestDumpListsItsValuesButNoPassword()
         {
             var sb = new StringBuilder();
 
             new LoginRequest {login = "demo", password = "secret"}.Dump(sb);
+            sb.Append('|');
+            new EndOfDayRequest {code = "SBER.MM", reuters_login = "r", reuters_password = "secret"}.Dump(sb);
+            sb.Append('|');
+            new FintoolRefDataRequest {ISIN = "RU000A0JX0J2", reuters_login = "r", reuters_password = "secret"}.Dump(sb);
 
-            Assert.Equal("login=demo¤password=secret", sb.ToString());
+            Assert.Equal("login=demo¤password=***|code=SBER.MM¤fields=¤tradeSite=¤is_original_fields=¤reuters_login=r¤reuters_password=***|"
+                         + "ISIN=RU000A0JX0J2¤fields=¤is_original_fields=¤reuters_login=r¤reuters_password=***", sb.ToString());
         }
     }
 }

@@ -122,7 +122,7 @@ namespace Elrolor.DataHub.Entities.AccountService.Contracts
 		this.login.Dump(outSb);
 		outSb.Append("¤");
 		outSb.Append("password=");
-		this.password.Dump(outSb);
+		outSb.Append(this.password == null ? null : "***");
 		}
 		
     }
