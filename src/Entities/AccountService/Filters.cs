@@ -122,7 +122,7 @@ namespace Elrolor.DataHub.Entities.AccountService.Contracts
 		this.login.Dump(outSb);
 		outSb.Append("¤");
 		outSb.Append("password=");
-		outSb.Append(this.password == null ? null : "***");
+		this.password.DumpMasked(outSb);
 		}
 		
     }

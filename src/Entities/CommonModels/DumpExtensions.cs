@@ -16,6 +16,14 @@ namespace Elrolor.DataHub.Entities
             outSb.Append(value);
         }
 
+        /// <summary>
+        /// Пароль: вместо значения пишется ***, пустой не пишется
+        /// </summary>
+        public static void DumpMasked(this string value, StringBuilder outSb)
+        {
+            outSb.Append(value == null ? null : "***");
+        }
+
         public static void Dump<T>(this T value, StringBuilder outSb) where T : struct
         {
             outSb.Append(Convert.ToString(value, CultureInfo.InvariantCulture));

@@ -66,7 +66,7 @@ namespace Elrolor.DataHub.Entities.ReutersService.Contracts
             reuters_login.Dump(outSb);
             outSb.Append('\x00A4');
             outSb.Append("reuters_password=");
-            outSb.Append(reuters_password == null ? null : "***");
+            reuters_password.DumpMasked(outSb);
         }
     }
 }
