@@ -17,11 +17,14 @@ namespace Elrolor.DataHub.Entities
         }
 
         /// <summary>
-        /// Пароль: вместо значения пишется ***, пустой не пишется
+        /// Пароль: вместо значения пишется ***, null не пишется
         /// </summary>
         public static void DumpMasked(this string value, StringBuilder outSb)
         {
-            outSb.Append(value == null ? null : "***");
+            if (value != null)
+            {
+                outSb.Append("***");
+            }
         }
 
         public static void Dump<T>(this T value, StringBuilder outSb) where T : struct
